@@ -145,10 +145,8 @@ namespace NikkudHammatkhil
                 CurrentWord += PWord;
                 Result.Add(CurrentWord); // the main option for this prefix with this word.
 
-                // When the prefix is dalet, CurrentWord keeps the main form and is added a second
-                // time.
-                if (PPrefix != 'ד') // Kometz Kometz is not reuqired for the prefix 'ד'
-                    CurrentWord = DotSegolitPrefix(PPrefix, PWord);
+                // When the prefix is dalet, there is no second form.
+                CurrentWord = PPrefix != 'ד' ? DotSegolitPrefix(PPrefix, PWord) : null; // Kometz Kometz is not reuqired for the prefix 'ד'
                 if (CurrentWord != null)
                     Result.Add(CurrentWord); // if it is first just. or second just.
             }
@@ -223,7 +221,7 @@ namespace NikkudHammatkhil
                 {
                     // A dagesh on the first kept letter came from the prefix, so it is removed.
                     // The loop stops at the next letter, so only the first letter's dagesh can go.
-                    Word = Word[0] + Word.Substring(2);
+                    Word = Word.Remove(j, 1);
                     break;
                 }
             }

@@ -72,12 +72,18 @@ namespace NikkudHammatkhil
         }
         /// <summary>
         /// A general function that shows the open file dialog window
-        /// This function is used in the Email sending form
+        /// This function is used in BasicOpenFiles(); the chosen file becomes the file to open.
         /// </summary>
         /// <returns></returns>
-        private DialogResult ShowDialog()
+        internal DialogResult ShowDialog()
         {
-            return Open.ShowDialog();
+            DialogResult Result = Open.ShowDialog();
+            if (Result == DialogResult.OK)
+            {
+                FullName = Open.FileName;
+                Name = Open.SafeFileName;
+            }
+            return Result;
         }
         /// <summary>
         /// Gets all the text from a file.
@@ -156,7 +162,7 @@ namespace NikkudHammatkhil
             {
                 MyWordFile.Save();
             }
-            // Name is set only by SaveNewFile, so after a plain open it can be null.
+            // Name is set by ShowDialog and SaveNewFile, so for a file given to the constructor it is null.
             return Name;
         }
         #endregion
