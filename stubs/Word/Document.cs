@@ -72,14 +72,14 @@ namespace Microsoft.Office.Interop.Word
                 foreach (Paragraph Para in Paragraphs(Package))
                 {
                     int End = Chars.FindIndex(Start, c => c.Value == '\r');
-                    List<FormattedChar> Text = Chars.GetRange(Start, (End == -1 ? Chars.Count : End + 1) - Start);
-                    if (!Text.Select(Key).SequenceEqual(ReadParagraph(Para).Select(Key)))
+                    List<FormattedChar> ParaChars = Chars.GetRange(Start, (End == -1 ? Chars.Count : End + 1) - Start);
+                    if (!ParaChars.Select(Key).SequenceEqual(ReadParagraph(Para).Select(Key)))
                     {
                         foreach (Run Old in Para.Descendants<Run>().ToList())
                             Old.Remove();
-                        Para.Append(WriteRuns(Text.Where(c => c.Value != '\r').ToList()));
+                        Para.Append(WriteRuns(ParaChars.Where(c => c.Value != '\r').ToList()));
                     }
-                    Start += Text.Count;
+                    Start += ParaChars.Count;
                 }
             }
         }
@@ -115,8 +115,8 @@ namespace Microsoft.Office.Interop.Word
             foreach (Run R in pPara.Descendants<Run>())
                 foreach (var Child in R.ChildElements)
                 {
-                    string Text = Child is Text ? Child.InnerText : Child is TabChar ? "\t" : Child is Break ? "\v" : "";
-                    foreach (char C in Text)
+                    string Value = Child is Text ? Child.InnerText : Child is TabChar ? "\t" : Child is Break ? "\v" : "";
+                    foreach (char C in Value)
                         yield return new FormattedChar(C, R.RunProperties);
                 }
             yield return new FormattedChar('\r', null);
