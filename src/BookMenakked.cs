@@ -171,14 +171,17 @@ namespace NikkudHammatkhil
                 {
                     if (Milot[i].Contains('־'))
                     {
-                        // The first maqaf decides whether a part exists before it, but the split
-                        // itself is made at the last maqaf; a word with more than one maqaf keeps
-                        // the inner ones in the first part.
+                        // The part before the first maqaf keeps the maqaf at its end; the rest is
+                        // taken again as a word of its own, so each word of a chain joined by
+                        // maqaf is a part.
                         int Place = Milot[i].IndexOf('־');
                         if (Place != 0)
-                            Result.Add(new TanachMilla(Milot[i].Substring(0, Milot[i].LastIndexOf('־') + 1)));
+                            Result.Add(new TanachMilla(Milot[i].Substring(0, Place + 1)));
                         if (Place != Milot[i].Length - 1)
-                            Result.Add(new TanachMilla(Milot[i].Substring(Milot[i].LastIndexOf('־') + 1)));
+                        {
+                            Milot[i] = Milot[i].Substring(Place + 1);
+                            i--;
+                        }
                     }
                     else
                         Result.Add(new TanachMilla(Milot[i]));

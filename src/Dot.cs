@@ -109,11 +109,10 @@ namespace NikkudHammatkhil
                 string CurrentWord = PPrefix.ToString();
 
                 // Shin dots and dagesh come before the vowel, so they are skipped to reach the
-                // real vowel. This reads PWord[2], and possibly PWord[3], without checking the
-                // length, so a short word throws.
-                if (SecondChar == RightShin || SecondChar == LeftShin || SecondChar == Dot.Dagesh)
+                // real vowel. A word that ends with them has no vowel, and the prefix takes a sheva.
+                if ((SecondChar == RightShin || SecondChar == LeftShin || SecondChar == Dot.Dagesh) && PWord.Length > 2)
                 {
-                    if (PWord[2] == Dot.RightShin || PWord[2] == Dot.LeftShin || PWord[2] == Dot.Dagesh)
+                    if (PWord.Length > 3 && (PWord[2] == Dot.RightShin || PWord[2] == Dot.LeftShin || PWord[2] == Dot.Dagesh))
                         SecondChar = PWord[3];// when the next word has shin nikkud, or dagesh nikkud in the first or the second place
                     else
                         SecondChar = PWord[2];

@@ -55,7 +55,7 @@ namespace NikkudHammatkhil
             }
             Open = new OpenFileDialog();
             Open.Filter = @"קבצי טקסט עשיר (*.rtf)|*.rtf|קבצי טקסט (*.txt)|*.txt|קבצי וורד 2003 (*.doc)|*.doc|קבצי וורד (*.docx)|*.docx" +
-                @"|קבצי velnobex (*.givald)|(*.givald)|כל הקבצים|*.*";
+                @"|קבצי velnobex (*.givald)|*.givald|כל הקבצים|*.*";
             // Index 6 is the "all files" entry, because filter indexes count from one.
             Open.FilterIndex = 6;
             TypeOfFile = FileType.None;
@@ -111,14 +111,13 @@ namespace NikkudHammatkhil
         /// </summary>
         public void OpenFile(RichTextBox Rich, Encoding FileEncoding, bool pIsVisible)
         {
-            // The extension match is case-sensitive, so ".TXT" matches no branch and the type
-            // stays unchanged.
-            if (FullName.EndsWith(TxtEnd))
+            // The extension is matched in any case, so ".TXT" is a text file too.
+            if (FullName.EndsWith(TxtEnd, StringComparison.OrdinalIgnoreCase))
             {
                 TypeOfFile = FileType.Text;
                 Rich.Text = GetFileContent(FileEncoding);
             }
-            else if (FullName.EndsWith(RTFEnd))
+            else if (FullName.EndsWith(RTFEnd, StringComparison.OrdinalIgnoreCase))
             {
                 TypeOfFile = FileType.RichText;
                 try
@@ -133,9 +132,11 @@ namespace NikkudHammatkhil
                 }
             }
 
-            else if (FullName.EndsWith(Word7End) || FullName.EndsWith(Word3End) || FullName.EndsWith(".docm"))
+            else if (FullName.EndsWith(Word7End, StringComparison.OrdinalIgnoreCase) || FullName.EndsWith(Word3End, StringComparison.OrdinalIgnoreCase) || FullName.EndsWith(".docm", StringComparison.OrdinalIgnoreCase))
             {
-                // Any Word document already held is replaced without being closed first.
+                // A Word document already held is closed first, so its Word does not stay running.
+                if (TypeOfFile == FileType.Word)
+                    MyWordFile.Close();
                 MyWordFile = new WordFile(FullName, pIsVisible);
                 Rich.Clear();
                 TypeOfFile = FileType.Word;
@@ -160,7 +161,7 @@ namespace NikkudHammatkhil
             }
             else if (TypeOfFile == FileType.Word)
             {
-                MyWordFile.Save();
+                MyWordFile.Save(FullName);
             }
             // Name is set by ShowDialog and SaveNewFile, so for a file given to the constructor it is null.
             return Name;
@@ -188,20 +189,35 @@ namespace NikkudHammatkhil
                 /// Sets the filetype
                 if (Save.FileName.EndsWith(TxtEnd))
                 {
-                    // Leaving the Word format closes the Word document first, so it is not left
-                    // open.
+                    // Leaving the Word format takes the Word document's text into the rich box,
+                    // which is what is saved, and closes the Word document, so it is not left open.
                     if (TypeOfFile == FileType.Word)
+                    {
+                        RichBox.Text = MyWordFile.AllText().Replace('\r', '\n');
                         MyWordFile.Close();
+                    }
                     TypeOfFile = FileType.Text;
                 }
                 else if (Save.FileName.EndsWith(RTFEnd))
                 {
                     if (TypeOfFile == FileType.Word)
+                    {
+                        RichBox.Text = MyWordFile.AllText().Replace('\r', '\n');
                         MyWordFile.Close();
+                    }
                     TypeOfFile = FileType.RichText;
                 }
                 else if (Save.FileName.EndsWith(Word3End) || Save.FileName.EndsWith(Word7End))
+                {
+                    // A text or rich-text document is put into a new Word document, which is
+                    // saved under the new name, as a Word document that was open is.
+                    if (TypeOfFile != FileType.Word)
+                    {
+                        MyWordFile = new WordFile(RichBox.Text);
+                        RichBox.Clear();
+                    }
                     TypeOfFile = FileType.Word;
+                }
 
                 /// Saves the text
                 SaveFile(RichBox, FormEncoding);

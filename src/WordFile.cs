@@ -52,6 +52,17 @@ namespace NikkudHammatkhil
             SetSelectionStart(0);
         }
         /// <summary>
+        /// Starts Word with a new document that holds the text, a paragraph for each line.
+        /// </summary>
+        public WordFile(string pText)
+        {
+            App = new Application();
+            App.Visible = true;
+            Doc = App.Documents.Add();
+            Doc.Range(0, 0).Text = pText.Replace('\n', '\r');
+            SetSelectionStart(0);
+        }
+        /// <summary>
         /// Closes the document without saving and quits Word.
         /// </summary>
         public void Close()
@@ -59,9 +70,12 @@ namespace NikkudHammatkhil
             Doc.Close(WdSaveOptions.wdDoNotSaveChanges);
             App.Quit();
         }
-        public void Save()
+        /// <summary>
+        /// Saves the document to the file, which from then on is its file.
+        /// </summary>
+        public void Save(string pFileName)
         {
-            Doc.Save();
+            Doc.SaveAs2(pFileName);
         }
         public void SetSelectionStart(int pPosition)
         {

@@ -24,6 +24,8 @@ namespace NikkudHammatkhil.Tests
             // A word ending in maqaf is joined to the next one; a paseq keeps a space before it.
             Assert.Equal(Words("עַל־פְּנֵ֣י", "תְה֑וֹם"), Book.GetChosenPasuk(Words("על", "פני", "תהום"), true));
             Assert.Equal(Words("וַיִּקְרָ֨א", "אֱלֹהִ֤ים ׀", "לָאוֹר֙"), Book.GetChosenPasuk(Words("ויקרא", "אלהים", "לאור"), true));
+            // Each word of a chain joined by maqaf is a word of its own.
+            Assert.Equal(Words("כָּל־אֲשֶׁ֣ר", "עָשָׂ֔ה"), new BookMenakked("וַיַּ֤רְא אֱלֹהִים֙ אֶת־כָּל־אֲשֶׁ֣ר עָשָׂ֔ה").GetChosenPasuk(Words("כל", "אשר", "עשה"), true));
         }
 
         [Fact]

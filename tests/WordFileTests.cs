@@ -53,6 +53,23 @@ namespace NikkudHammatkhil.Tests
         }
 
         [Fact]
+        public void SavesUnderANewName()
+        {
+            // A text goes into a new Word document, a paragraph for each line.
+            string TextPath = System.IO.Path.GetTempFileName() + ".docx";
+            new WordFile("יהי אור\nסוף").Save(TextPath);
+            Assert.Equal("יהי אור\rסוף\r", Reopen(TextPath).AllText());
+            // A Word document goes to the new file, and its own file stays as it was.
+            WordFile Word = new WordFile(TextPath, false);
+            Word.Select(0, 3);
+            Word.DotCurrentWord("יְהִי");
+            string NewPath = System.IO.Path.GetTempFileName() + ".docx";
+            Word.Save(NewPath);
+            Assert.Equal("יְהִי אור\rסוף\r", Reopen(NewPath).AllText());
+            Assert.Equal("יהי אור\rסוף\r", Reopen(TextPath).AllText());
+        }
+
+        [Fact]
         public void MultipliesTheMarkedTextAndCancels()
         {
             FileAccess Access = OpenDocx(false, ("אין ", false), ("כזה דבר", true), (" רש\"י", false));

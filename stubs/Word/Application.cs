@@ -48,6 +48,14 @@ namespace Microsoft.Office.Interop.Word
             App.Selection = new Selection(Doc);
             return Doc;
         }
+
+        /// <summary>
+        /// A new document, with no file until it is saved.
+        /// </summary>
+        public Document Add()
+        {
+            return Open(null);
+        }
     }
 
     /// <summary>

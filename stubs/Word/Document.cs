@@ -32,16 +32,20 @@ namespace Microsoft.Office.Interop.Word
         /// </summary>
         internal const int Undefined = 9999999;
         internal List<FormattedChar> Chars;
-        private readonly string FileName;
+        private string FileName;
         private readonly UndoRecord Record;
         private readonly Stack<List<FormattedChar>> Undos = new Stack<List<FormattedChar>>();
 
         internal Document(string pFileName, UndoRecord pRecord)
         {
-            if (Path.GetExtension(pFileName).Equals(".doc", StringComparison.OrdinalIgnoreCase))
-                throw new NotSupportedException("The stand-in for Word reads no .doc (Word 97-2003) file: " + pFileName);
             FileName = pFileName;
             Record = pRecord;
+            // A new document holds one empty paragraph.
+            Chars = new List<FormattedChar> { new FormattedChar('\r', null) };
+            if (pFileName == null)
+                return;
+            if (Path.GetExtension(pFileName).Equals(".doc", StringComparison.OrdinalIgnoreCase))
+                throw new NotSupportedException("The stand-in for Word reads no .doc (Word 97-2003) file: " + pFileName);
             using (WordprocessingDocument Package = WordprocessingDocument.Open(FileName, false))
             {
                 Chars = Paragraphs(Package).SelectMany(ReadParagraph).ToList();
@@ -64,7 +68,7 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>
         /// Writes anew each paragraph whose characters or formats have changed.
         /// </summary>
-        public void Save()
+        private void Save()
         {
             using (WordprocessingDocument Package = WordprocessingDocument.Open(FileName, true))
             {
@@ -82,6 +86,21 @@ namespace Microsoft.Office.Interop.Word
                     Start += ParaChars.Count;
                 }
             }
+        }
+
+        /// <summary>
+        /// Saves to the file, copied first from the document's own file, or made with a paragraph
+        /// for each paragraph of a new document; the file is then the document's file.
+        /// </summary>
+        public void SaveAs2(object FileName)
+        {
+            if (this.FileName == null)
+                using (WordprocessingDocument Package = WordprocessingDocument.Create((string)FileName, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+                    Package.AddMainDocumentPart().Document = new DocumentFormat.OpenXml.Wordprocessing.Document(new Body(Chars.Where(c => c.Value == '\r').Select(c => new Paragraph())));
+            else if (this.FileName != (string)FileName)
+                File.Copy(this.FileName, (string)FileName, true);
+            this.FileName = (string)FileName;
+            Save();
         }
 
         public void Close(object SaveChanges) { }
