@@ -40,10 +40,12 @@ namespace Microsoft.Office.Interop.Word
         {
             FileName = pFileName;
             Record = pRecord;
-            // A new document holds one empty paragraph.
-            Chars = new List<FormattedChar> { new FormattedChar('\r', null) };
             if (pFileName == null)
+            {
+                // A new document holds one empty paragraph.
+                Chars = new List<FormattedChar> { new FormattedChar('\r', null) };
                 return;
+            }
             if (Path.GetExtension(pFileName).Equals(".doc", StringComparison.OrdinalIgnoreCase))
                 throw new NotSupportedException("The stand-in for Word reads no .doc (Word 97-2003) file: " + pFileName);
             using (WordprocessingDocument Package = WordprocessingDocument.Open(FileName, false))
