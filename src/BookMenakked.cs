@@ -20,8 +20,7 @@ namespace NikkudHammatkhil
         {
             // The argument must be a string holding the full text; any other type throws an
             // InvalidCastException here.
-            var BookName = (string)pBook;
-            _book = GetTanach(BookName);
+            _book = GetTanach((string)pBook);
             // Searching starts at the first word; FindWordsInBook moves this cursor forward on
             // every hit.
             LocationInBook = 0;

@@ -49,10 +49,9 @@ namespace NikkudHammatkhil
             // Builds the string by repeated concatenation, which costs time quadratic in the word
             // length; fine for single words.
             string Result = "";
-            string Word = DottedWord;
-            for (int i = 0; i < Word.Length; i++)
+            for (int i = 0; i < DottedWord.Length; i++)
             {
-                char C = Word[i];
+                char C = DottedWord[i];
                 if (IsOt(C))
                     Result += C;
             }
@@ -72,10 +71,9 @@ namespace NikkudHammatkhil
         public static string WithoutTeamim(string DottedMutamWord)
         {
             string Result = "";
-            string Word = DottedMutamWord;
-            for (int i = 0; i < Word.Length; i++)
+            for (int i = 0; i < DottedMutamWord.Length; i++)
             {
-                char C = Word[i];
+                char C = DottedMutamWord[i];
                 // Keeps letters, points and the gershayim quote mark, and drops cantillation marks
                 // and anything else.
                 if (IsOt(C) || IsNikkud(C) || C == '"')
