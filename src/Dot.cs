@@ -449,7 +449,7 @@ namespace NikkudHammatkhil
         public static bool IsOt(char Letter)
         {
             // 1488 to 1514 covers Hebrew letters alef to tav, final forms included.
-            return (Convert.ToInt32(Letter) <= 1514) && Convert.ToInt32(Letter) >= 1488 || Letter == '^';
+            return (Convert.ToInt32(Letter) <= 1514) && Convert.ToInt32(Letter) >= 1488 || Letter == DBLeftShin;
         }
 
         public static bool IsMosheVechalev(char Letter)
