@@ -454,8 +454,8 @@ namespace NikkudHammatkhil
 
         public static bool IsMosheVechalev(char Letter)
         {
-            const string SixLetters = "משהוכלבד";
-            return SixLetters.Contains(Letter);
+            const string MosheVechalevLetters = "משהוכלבד";
+            return MosheVechalevLetters.Contains(Letter);
         }
         
         /// <summary>
@@ -473,14 +473,14 @@ namespace NikkudHammatkhil
 
         public static bool IsBumaf(char Letter)
         {
-            const string SixLetters = "בומפ";
-            return SixLetters.Contains(Letter);
+            const string BumafLetters = "בומפ";
+            return BumafLetters.Contains(Letter);
         }
 
         public static bool IsLiNakam(char Letter)
         {
-            const string SixLetters = "לינקמו";
-            return SixLetters.Contains(Letter);
+            const string LiNakamLetters = "לינקמו";
+            return LiNakamLetters.Contains(Letter);
         }
 
         public static bool IsThroaty(char Letter)
@@ -507,20 +507,20 @@ namespace NikkudHammatkhil
 
         public static bool IsVeheemanty(char Letter)
         {
-            const string SevenLetters = "והאמםנןתי";
-            return SevenLetters.Contains(Letter);
+            const string VeheemantyLetters = "והאמםנןתי";
+            return VeheemantyLetters.Contains(Letter);
         }
         
         public static bool IsEthan(char Letter)
         {
-            const string FiveLetters = "אינת";
-            return FiveLetters.Contains(Letter);
+            const string EthanLetters = "אינת";
+            return EthanLetters.Contains(Letter);
         }
         
         public static bool IsEthana(char Letter)
         {
-            const string SixLetters = "אהינת";
-            return SixLetters.Contains(Letter);
+            const string EthanaLetters = "אהינת";
+            return EthanaLetters.Contains(Letter);
         }
 
         public static bool IsLidroshLiskhok(string TwoLetters)
@@ -541,8 +541,8 @@ namespace NikkudHammatkhil
 
         public static bool IsBikatGer(char Letter)
         {
-            const string ELetters = "בקעתגר";
-            return ELetters.Contains(Letter);
+            const string BikatGerLetters = "בקעתגר";
+            return BikatGerLetters.Contains(Letter);
         }
 
         /// <summary>
@@ -552,14 +552,14 @@ namespace NikkudHammatkhil
         /// <returns></returns>
         public static bool IsMansefach(char Letter)
         {
-            const string ELetters = "מנצפכ";
-            return ELetters.Contains(Letter);
+            const string MansefachLetters = "מנצפכ";
+            return MansefachLetters.Contains(Letter);
         }
 
         public static bool IsMansefachSofit(char Letter)
         {
-            const string ELetters = "םןץףך";
-            return ELetters.Contains(Letter);
+            const string MansefachSofitLetters = "םןץףך";
+            return MansefachSofitLetters.Contains(Letter);
         }
 
         public static bool IsAntiDagesh(char Letter)
