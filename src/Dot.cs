@@ -416,25 +416,25 @@ namespace NikkudHammatkhil
         /// <returns></returns>
         private static bool IsWordSegolit(string Word)
         {
-            // Despite the name, only sheva and shin dots are removed; the other vowels stay, so a
-            // two-syllable word fits the fixed five-character pattern.
-            string WordWithoutNikkud = "";
+            // Only sheva and shin dots are removed; the other vowels stay, so a two-syllable word
+            // fits the fixed five-character pattern.
+            string LettersAndVowels = "";
 
             foreach (char c in Word)
             {
                 if (c != Dot.LeftShin && c != Dot.RightShin && c != Dot.Sheva)
-                    WordWithoutNikkud += c;
+                    LettersAndVowels += c;
             }
 
             // The pattern is letter, vowel, letter, vowel, letter. A segol or patah as the second
             // vowel marks the segolate form, with patah allowed only next to a guttural letter.
-            return WordWithoutNikkud.Length == 5 && (WordWithoutNikkud[1] == Dot.Holam
-                || WordWithoutNikkud[1] == Dot.Segol || WordWithoutNikkud[1] == Dot.Sere
-                ||  WordWithoutNikkud[1] == Dot.Kamas || (WordWithoutNikkud[1] == Dot.Patah &&
-                IsThroaty(WordWithoutNikkud[2]))) &&
-                ((WordWithoutNikkud[3] == Dot.Segol && !(WordWithoutNikkud[4] == 'ה' && WithoutDots(WordWithoutNikkud) != "הגה"))
-                || (WordWithoutNikkud[3] == Dot.Patah && (IsThroaty(WordWithoutNikkud[2]) ||
-                IsThroaty(WordWithoutNikkud[4]))));
+            return LettersAndVowels.Length == 5 && (LettersAndVowels[1] == Dot.Holam
+                || LettersAndVowels[1] == Dot.Segol || LettersAndVowels[1] == Dot.Sere
+                ||  LettersAndVowels[1] == Dot.Kamas || (LettersAndVowels[1] == Dot.Patah &&
+                IsThroaty(LettersAndVowels[2]))) &&
+                ((LettersAndVowels[3] == Dot.Segol && !(LettersAndVowels[4] == 'ה' && WithoutDots(LettersAndVowels) != "הגה"))
+                || (LettersAndVowels[3] == Dot.Patah && (IsThroaty(LettersAndVowels[2]) ||
+                IsThroaty(LettersAndVowels[4]))));
         }
 
         #endregion
