@@ -546,7 +546,7 @@ namespace NikkudHammatkhil
         }
 
         /// <summary>
-        /// Graduating church. Only inital. Admon and Hamelek are not included.
+        /// Checks if a letter is one of מנצפ"ך, in its initial form only. Admon and Hamelek are not included.
         /// </summary>
         /// <param name="Letter"></param>
         /// <returns></returns>
