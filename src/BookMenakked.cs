@@ -189,9 +189,9 @@ namespace NikkudHammatkhil
                 {
                     // A standalone paseq token is glued onto the word before it. This assumes at
                     // least one word came first; a paseq as the very first token makes Last throw.
-                    TanachMilla Tam = Result.Last();
+                    TanachMilla LastMilla = Result.Last();
                     Result.RemoveAt(Result.Count - 1);
-                    Result.Add(new TanachMilla(Tam.WithTeamim + Milot[i]));
+                    Result.Add(new TanachMilla(LastMilla.WithTeamim + Milot[i]));
 
 
                 }
